@@ -1,0 +1,18 @@
+using UnityEngine;
+
+
+
+public enum GameState
+{
+    /// <summary>
+    /// Numbering starts at 1, so default(GameState), which is zero, matches no named state.
+    /// </summary>
+    MENU=1,
+    GAME_PLAY=2,
+    LEVEL_COMPLETE=3,
+    LEVEL_FAIL=4,
+    SETTINGS=5,
+    STORE_PAGE=6,
+    LEVEL_SELECTION=7,
+    OTHERS=8
+}

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): only what the game's scripts and the example call.
-// Engine.Frame runs one frame as the engine's player loop would. It is the renderer too: it prints
-// a line when an object is shown or hidden, when an Animator plays a state and when PlayerPrefs
-// stores a value.
+// Engine.Frame runs one frame as the engine's player loop would. It is the renderer too: at the end
+// of a frame it prints a line for each object shown or hidden since the last one, and it prints a
+// line when an Animator plays a state and when PlayerPrefs stores a value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,10 +33,13 @@ namespace UnityEngine
         static List<Pending> pending = new List<Pending>();
         static int frameCount;
 
-        // Start once before a script's first Update, Update on active objects, then the due
-        // Invokes and coroutine steps; Time moves on at the end.
+        // Start once before a script's first Update, Update on active objects, the due Invokes
+        // and coroutine steps, then the objects are drawn and Time moves on.
         public static void Frame(float deltaTime)
         {
+            // The scene as it was built is what is on screen before the first frame.
+            if (frameCount == 0)
+                objects.ForEach(o => o.drawn = o.activeSelf);
             Time.deltaTime = deltaTime;
             GameObject[] active = objects.Where(o => o.activeSelf).ToArray();
             foreach (MonoBehaviour script in active.SelectMany(o => o.Scripts()).Where(s => !s.started))
@@ -60,6 +63,11 @@ namespace UnityEngine
                     Call(p.owner, p.method, null);
                 else
                     Step(p.owner, p.routine);
+            }
+            foreach (GameObject o in objects.Where(o => o.drawn != o.activeSelf))
+            {
+                o.drawn = o.activeSelf;
+                Console.WriteLine(o.name + (o.activeSelf ? " shown" : " hidden"));
             }
             frameCount++;
             Time.time += deltaTime;
@@ -113,7 +121,6 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             GameObject copy = new GameObject(original.name + "(Clone)");
-            copy.activeSelf = false;
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.SetActive(original.activeSelf);
@@ -134,15 +141,12 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public bool activeSelf { get; internal set; } = true;
+        public bool activeSelf { get; private set; } = true;
+        internal bool drawn;
 
         public void SetActive(bool value)
         {
-            if (activeSelf != value)
-            {
-                activeSelf = value;
-                Console.WriteLine(name + (value ? " shown" : " hidden"));
-            }
+            activeSelf = value;
         }
 
         public static GameObject Find(string name)

@@ -4,14 +4,14 @@ using Xunit;
 public class ShopTests : GameTest
 {
     static readonly string[] Bought = { "beard2", "backtatoo2", "chesttatoo2", "gloves2", "groinprotector2" };
+    static int[][] Prices => new[] { Manager.Beardprice, Manager.backTatooprice, Manager.chestTatooprice, Manager.glovesprice, Manager.groinprotectorprice };
 
     [Fact]
     public void BuyingAnItemTakesExactlyItsPriceAndOwnsItWithoutEquipping()
     {
-        int[][] prices = { Manager.Beardprice, Manager.backTatooprice, Manager.chestTatooprice, Manager.glovesprice, Manager.groinprotectorprice };
         for (int kind = 0; kind < Bought.Length; kind++)
         {
-            PlayerPrefs.SetInt("TotalCoins", prices[kind][1]);
+            PlayerPrefs.SetInt("TotalCoins", Prices[kind][1]);
 
             Press(Bought[kind], "selectbuy");
 
@@ -28,16 +28,15 @@ public class ShopTests : GameTest
     public void OneCoinShortOrABeltOpensAnOfferAndKeepsTheCoins()
     {
         GamePlayExample offers = GameObject.Find("StaticObject").GetComponent<GamePlayExample>();
-        int[][] prices = { Manager.Beardprice, Manager.backTatooprice, Manager.chestTatooprice, Manager.glovesprice, Manager.groinprotectorprice };
         for (int kind = 0; kind < Bought.Length; kind++)
         {
             offers.unlockallupgradesUI.SetActive(false);
-            PlayerPrefs.SetInt("TotalCoins", prices[kind][1] - 1);
+            PlayerPrefs.SetInt("TotalCoins", Prices[kind][1] - 1);
 
             Press(Bought[kind], "selectbuy");
 
             Assert.True(offers.unlockallupgradesUI.activeSelf);
-            Assert.Equal(prices[kind][1] - 1, PlayerPrefs.GetInt("TotalCoins"));
+            Assert.Equal(Prices[kind][1] - 1, PlayerPrefs.GetInt("TotalCoins"));
             Assert.Equal(0, PlayerPrefs.GetInt(Bought[kind]));
         }
 

@@ -180,7 +180,7 @@ public class EnemyScript : MonoBehaviour
 
         
 
-        i = UnityEngine.Random.RandomRange(0, 4);
+        i = UnityEngine.Random.RandomRange(0, 6);
         // The shot is rescheduled before the player-state check, so the loop keeps running even
         // when no punch is thrown. Only stopAttacking or a CancelInvoke of "SelectedShot" ends it.
         Invoke("SelectedShot", attackspeed);

@@ -103,7 +103,13 @@ public class FightTests : GameTest
     [Fact]
     public void ALandingPunchHurtsThePlayerAndTheBarsEase()
     {
-        Program.Wait(5.3f);
+        // The shot comes at 5 s and lands 0.17 s (straight, combo), 0.2 s (rage) or 1.04 s (hook) later.
+        Program.Wait(5);
+        for (int frame = 0; frame < 90 && Printed("blood") == 0; frame++)
+        {
+            Engine.Frame(1 / 60f);
+        }
+        Program.Wait(0.1f);
 
         Assert.Contains(PlayerScript.tempHealth, new[] { 0.95f, 0.8f });
         Assert.Contains(PlayerScript.tempRage, new[] { 0.1f, 0.3f });
@@ -126,13 +132,16 @@ public class FightTests : GameTest
     [Fact]
     public void ABlockedPunchOnlySounds()
     {
+        // A blocked hook makes no sound, so the enemy punches every 1.3 s and a straight, combo or
+        // rage punch is among the shots.
+        EnemySelectionScript.enemyindex = 41;
         PlayerScript.defence = true;
         Program.Wait(5.3f);
         PlayerScript.defence = false;
         PlayerScript.block = true;
-        Program.Wait(3);
+        Program.Wait(13);
 
-        Assert.Equal(2, Printed("Enemy plays"));
+        Assert.Equal(11, Printed("Enemy plays"));
         Assert.Equal(1, PlayerScript.tempHealth);
         Assert.Equal(1, EnemyScript.regenHealth);
         Assert.Equal(0, Printed("Player plays") + Printed("blood"));

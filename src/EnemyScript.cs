@@ -238,7 +238,7 @@ public class EnemyScript : MonoBehaviour
             PlayerScript.tempRage = PlayerScript.ragepower + 0.3f;
             PlayerScript.tempHealth = PlayerScript.Health - 0.2f;
 
-            GameObject bl = Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
+            Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
             fightsource.clip = punchsound;
             fightsource.Play();
             gethitaudiosource.clip = gethitsound;
@@ -280,7 +280,7 @@ public class EnemyScript : MonoBehaviour
         }
         else
         {
-            GameObject bl = Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
+            Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
             fightsource.clip = punchsound;
             fightsource.Play();
             gethitaudiosource.clip = gethitsound;
@@ -321,7 +321,7 @@ public class EnemyScript : MonoBehaviour
             PlayerScript.tempRage = PlayerScript.ragepower + 0.1f;
             PlayerScript.tempHealth = PlayerScript.Health - 0.05f;
 
-            GameObject bl = Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
+            Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
             fightsource.clip = punchsound;
             fightsource.Play();
             gethitaudiosource.clip = gethitsound;
@@ -361,7 +361,7 @@ public class EnemyScript : MonoBehaviour
             regenHealth -= 0.1f;
             PlayerScript.tempHealth = PlayerScript.Health - 0.05f;
 
-            GameObject bl = Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
+            Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
             fightsource.clip = punchsound;
             fightsource.Play();
             gethitaudiosource.clip = gethitsound;
@@ -404,7 +404,7 @@ public class EnemyScript : MonoBehaviour
             PlayerScript.tempRage = PlayerScript.ragepower + 0.1f;
             PlayerScript.tempHealth = PlayerScript.Health - 0.05f;
 
-            GameObject bl = Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
+            Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
             fightsource.clip = punchsound;
             fightsource.Play();
             gethitaudiosource.clip = gethitsound;
@@ -428,7 +428,7 @@ public class EnemyScript : MonoBehaviour
             PlayerScript.tempHealth = PlayerScript.Health - 0.2f;
 
 
-            GameObject bl = Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
+            Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
             fightsource.clip = punchsound;
             fightsource.Play();
             gethitaudiosource.clip = gethitsound;
@@ -470,7 +470,7 @@ public class EnemyScript : MonoBehaviour
             PlayerScript.tempRage = PlayerScript.ragepower + 0.3f;
             PlayerScript.tempHealth = PlayerScript.Health - 0.2f;
 
-            GameObject bl = Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
+            Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);
             fightsource.clip = punchsound;
             fightsource.Play();
             gethitaudiosource.clip = gethitsound;

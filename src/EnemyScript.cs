@@ -48,10 +48,10 @@ public class EnemyScript : MonoBehaviour
         Invoke("SelectedShot", 5f);
 
         ragepower = 0;
-        float rs = 1f;
-        tempHealth = rs;
-        regenHealth = rs;
-        Health = rs;
+        float startHealth = 1f;
+        tempHealth = startHealth;
+        regenHealth = startHealth;
+        Health = startHealth;
     }
 
     // Update is called once per frame
@@ -555,13 +555,13 @@ public class EnemyScript : MonoBehaviour
 
         finalpunch = false;
         ragepower = 0;
-        float rs = 1f;
-        tempHealth = rs;
-        regenHealth = rs;
-        Health = rs;
+        float startHealth = 1f;
+        tempHealth = startHealth;
+        regenHealth = startHealth;
+        Health = startHealth;
         GameManagerScript.Matchover = false;
-        regenHealthdisp.fillAmount = 1f;
-        Healthdisp.fillAmount = 1f;
+        regenHealthdisp.fillAmount = startHealth;
+        Healthdisp.fillAmount = startHealth;
         enemyattacking = false;
         // Pending fade and referee calls from an earlier knockout are cancelled so they cannot
         // fire after the reset.
@@ -579,13 +579,13 @@ public class EnemyScript : MonoBehaviour
 
         finalpunch = false;
         ragepower = 0;
-        float rs = 1f;
-        tempHealth = rs;
-        regenHealth = rs;
-        Health = rs;
+        float startHealth = 1f;
+        tempHealth = startHealth;
+        regenHealth = startHealth;
+        Health = startHealth;
         GameManagerScript.Matchover = false;
-        regenHealthdisp.fillAmount = 1f;
-        Healthdisp.fillAmount = 1f;
+        regenHealthdisp.fillAmount = startHealth;
+        Healthdisp.fillAmount = startHealth;
         enemyattacking = false;
         CancelInvoke("refreecall");
         CancelInvoke("blackfade");
@@ -603,13 +603,13 @@ public class EnemyScript : MonoBehaviour
         finalpunch = false;
         ragepower = 0;
         // This resets to half health (0.5) with a 15s wait before the first punch.
-        float rs = 0.5f;
-        tempHealth = rs;
-        regenHealth = rs;
-        Health = rs;
+        float startHealth = 0.5f;
+        tempHealth = startHealth;
+        regenHealth = startHealth;
+        Health = startHealth;
         GameManagerScript.Matchover = false;
-        regenHealthdisp.fillAmount = 0.5f;
-        Healthdisp.fillAmount = 0.5f;
+        regenHealthdisp.fillAmount = startHealth;
+        Healthdisp.fillAmount = startHealth;
         enemyattacking = false;
         CancelInvoke("refreecall");
         CancelInvoke("blackfade");
@@ -626,13 +626,13 @@ public class EnemyScript : MonoBehaviour
         finalpunch = false;
         ragepower = 0;
         // This resets to 0.7 health with a 5s wait before the first punch.
-        float rs = 0.7f;
-        tempHealth = rs;
-        regenHealth = rs;
-        Health = rs;
+        float startHealth = 0.7f;
+        tempHealth = startHealth;
+        regenHealth = startHealth;
+        Health = startHealth;
         GameManagerScript.Matchover = false;
-        regenHealthdisp.fillAmount = 0.7f;
-        Healthdisp.fillAmount = 0.7f;
+        regenHealthdisp.fillAmount = startHealth;
+        Healthdisp.fillAmount = startHealth;
         enemyattacking = false;
         CancelInvoke("refreecall");
         CancelInvoke("blackfade");

@@ -19,10 +19,10 @@ public class PlayerScript : MonoBehaviour
     void Start()
     {
         ragepower = 0;
-        float rs = 1f;
-        tempHealth = rs;
-        regenHealth = rs;
-        Health = rs;
+        float startHealth = 1f;
+        tempHealth = startHealth;
+        regenHealth = startHealth;
+        Health = startHealth;
     }
 
     void Update()

@@ -163,16 +163,16 @@ public class Daily_Reward : MonoBehaviour
     public void claimreset()
     {
 
-        foreach (GameObject Click in Claims)
+        foreach (GameObject claim in Claims)
         {
-            Click.SetActive(false);
+            claim.SetActive(false);
         }
     }
     public void claimbuttonenable()
     {
-        foreach (GameObject Click in Claims)
+        foreach (GameObject claim in Claims)
         {
-            Click.SetActive(false);
+            claim.SetActive(false);
         }
         if (PlayerPrefs.GetInt("claimed") == 0)
         {

@@ -49,9 +49,9 @@ public class EnemySelected : MonoBehaviour
 
     void SelectedPlayer()
     {
-        foreach (GameObject Click in beards)
+        foreach (GameObject beardobject in beards)
         {
-            Click.SetActive(false);
+            beardobject.SetActive(false);
         }
         // Each stored index must fall within its array. A missing key reads 0 and picks the first
         // entry.
@@ -60,17 +60,17 @@ public class EnemySelected : MonoBehaviour
 
 
 
-        foreach (GameObject Click in hairs)
+        foreach (GameObject hairobject in hairs)
         {
-            Click.SetActive(false);
+            hairobject.SetActive(false);
         }
         hairs[PlayerPrefs.GetInt("Enemyhairselected")].SetActive(true);
 
 
 
-        foreach (GameObject Click in moustaches)
+        foreach (GameObject moustacheobject in moustaches)
         {
-            Click.SetActive(false);
+            moustacheobject.SetActive(false);
         }
         moustaches[PlayerPrefs.GetInt("Enemymoustacheselected")].SetActive(true);
 

@@ -11,12 +11,6 @@ public class unityadsdisplay2 : MonoBehaviour
 	public bool addisp;
 
 
-	public unityadsdisplay2()
-	{
-
-
-	}
-
 
 
 	public void freecoins()

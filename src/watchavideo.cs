@@ -3,12 +3,6 @@ using UnityEngine;
 public class watchavideo : MonoBehaviour
 {
 
-	public watchavideo()
-	{
-
-
-	}
-
 	// Use this for initialization
 	void Start()
 	{

@@ -6,7 +6,7 @@ public class EnemyScript : MonoBehaviour
 {
     public Transform target;
     public float speed = 0.1f;
-    int i;
+    int shot;
     /// <summary>
     /// These statics are shared by every instance and read by other scripts. They are reset by
     /// Start and the Reset methods, not per object.
@@ -180,7 +180,7 @@ public class EnemyScript : MonoBehaviour
 
         
 
-        i = UnityEngine.Random.RandomRange(0, 6);
+        shot = UnityEngine.Random.RandomRange(0, 6);
         // The shot is rescheduled before the player-state check, so the loop keeps running even
         // when no punch is thrown. Only stopAttacking or a CancelInvoke of "SelectedShot" ends it.
         Invoke("SelectedShot", attackspeed);
@@ -190,28 +190,28 @@ public class EnemyScript : MonoBehaviour
         // bar is above half.
         if ((PlayerScript.playerattacking == false) || (PlayerScript.regenHealth > 0.5f))
         {
-            if (i == 0)
+            if (shot == 0)
             {
                 GetComponent<Animator>().Play("Straight right punch");
                 // The delay lets the animation reach contact before damage and effects apply.
                 Invoke("Straightrightpunch", 0.17f);
             }
-            else if (i == 1)
+            else if (shot == 1)
             {
                 GetComponent<Animator>().Play("StraightLeftPunch");
                 Invoke("Straightleftpunch", 0.17f);
             }
-            else if (i == 2)
+            else if (shot == 2)
             {
                 GetComponent<Animator>().Play("combopunch");
                 Invoke("combopunch", 0.17f);
             }
-            else if (i == 3)
+            else if (shot == 3)
             {
                 GetComponent<Animator>().Play("ragepunchleft");
                 Invoke("rageleftgethit", 0.2f);
             }
-            else if (i == 4)
+            else if (shot == 4)
             {
                 GetComponent<Animator>().Play("Ragepunchright");
                 Invoke("ragerightgethit", 0.2f);
